@@ -1,0 +1,51 @@
+using Common.SharedObject.Cinemas;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Common.Providers.Movies
+{
+    public class MoviesSorterBuilder : IMoviesSorterBuilder
+    {
+        /// <summary>
+        /// Returns a deferred query, not a copy; None hands back the input sequence unchanged.
+        /// Unknown enum values throw rather than falling back to no ordering.
+        /// </summary>
+        public IEnumerable<Cinema> GetList(IEnumerable<Cinema> input, MoviesSorterType type)
+        {
+            switch (type)
+            {
+                case MoviesSorterType.None:
+                {
+                    return input;
+                }
+                case MoviesSorterType.OrderByRelease:
+                {
+                    return input.OrderBy(a => a.ReleaseDate);
+                }
+                case MoviesSorterType.OrderBySeanceNumber:
+                {
+                    return input.OrderBy(a => a.SeanceNumber);
+                }
+                case MoviesSorterType.OrderByReleaseAndSeanceNumber:
+                {
+                    // The name says release first, but the primary key here is SeanceNumber;
+                    // ReleaseDate only breaks ties between equal seance counts.
+                    return input.OrderBy(a => a.SeanceNumber).ThenBy(a => a.ReleaseDate);
+                }
+                case MoviesSorterType.OrderByDescendingSeanceNumber:
+                {
+                    return input.OrderByDescending(a => a.SeanceNumber);
+                }
+                case MoviesSorterType.OrderByDescendingReleaseAndSeance:
+                {
+                    return input.OrderByDescending(a => a.ReleaseDate).ThenByDescending(a => a.SeanceNumber);
+                }
+                default:
+                {
+                    throw new ArgumentOutOfRangeException("type");
+                }
+            }
+        }
+    }
+}
