@@ -126,8 +126,8 @@ namespace Common.Notes
 			if (element == null)
 				throw new ArgumentNullException(string.Format("element with {0} does longer exist.", elementId));
 
-			new MovieLikedEvaluatorActorGamesRepositoryPusher(User, element, Movie.GetLink()).RemoveCommentFromComment(commentParentId, commentId);
-			new MovieEvaluatorActorGamesRepositoryPusher(User, element, Movie).RemoveCommentFromComment(commentParentId, commentId);
+			new MovieLikedEvaluatorItemRepositoryPusher(User, element, Movie.GetLink()).RemoveCommentFromComment(commentParentId, commentId);
+			new MovieEvaluatorItemRepositoryPusher(User, element, Movie).RemoveCommentFromComment(commentParentId, commentId);
 			Commit();
 		}
 	}

@@ -29,9 +29,8 @@ namespace Common.Providers.Movies
                 }
                 case MoviesSorterType.OrderByReleaseAndSeanceNumber:
                 {
-                    // The name says release first, but the primary key here is SeanceNumber;
-                    // ReleaseDate only breaks ties between equal seance counts.
-                    return input.OrderBy(a => a.SeanceNumber).ThenBy(a => a.ReleaseDate);
+                    // Release date first; SeanceNumber only breaks ties between equal dates.
+                    return input.OrderBy(a => a.ReleaseDate).ThenBy(a => a.SeanceNumber);
                 }
                 case MoviesSorterType.OrderByDescendingSeanceNumber:
                 {

@@ -56,9 +56,9 @@ namespace Common.Updaters.Notes
             MongoContext.Instance.CinemaFactory.Update(Movie);
         }
 
-        public abstract void Like(string liker, bool toLike);
+        public abstract void Like(string liker, bool toLike = true);
 
-        public void LikeComment(Guid commentId, string liker, bool toLike)
+        public void LikeComment(Guid commentId, string liker, bool toLike = true)
         {
             ElementLikeBuilder.BuildLike(_localCommentProvider.GetComment(commentId), liker, toLike);
             Commit();

@@ -45,7 +45,7 @@ namespace Common.Updaters.Notes
         /// Like, AddComment and RemoveComment act on ElementToAdd itself. The comment-level methods
         /// below act on a nested comment fetched by id.
         /// </summary>
-        public void Like(string liker, bool toLike)
+        public void Like(string liker, bool toLike = true)
         {
             ElementLikeBuilder.BuildLike(ElementToAdd as ElementBaseLiked, liker, toLike);
             Commit();
@@ -67,7 +67,7 @@ namespace Common.Updaters.Notes
         /// The comment is looked up through the provider bound to ElementToAdd. The change is then
         /// persisted with the whole user record.
         /// </summary>
-        public void LikeComment(Guid commentId, string liker, bool toLike)
+        public void LikeComment(Guid commentId, string liker, bool toLike = true)
         {
             ElementLikeBuilder.BuildLike(_localCommentProvider.GetComment(commentId), liker, toLike);
             Commit();

@@ -1,0 +1,11 @@
+namespace Common.Notes
+{
+    public enum NoteOptionsChoiceType
+    {
+        Monumental,
+        Excellent,
+        ItGoes,
+        Bad,
+        Mediocre
+    }
+}

@@ -1,0 +1,9 @@
+using Common.SharedObject.Cinemas;
+
+namespace Common.Providers.Movies
+{
+    public interface IMoviesProvider
+    {
+        Cinema GetMovie(string url);
+    }
+}

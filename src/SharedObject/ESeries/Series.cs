@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject.ESeries
+{
+    [Serializable]
+    [DataContract]
+    public class Series : FilmBase
+    {
+    }
+}

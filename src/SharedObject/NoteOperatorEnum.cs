@@ -1,0 +1,9 @@
+namespace Common.SharedObject
+{
+    public enum NoteOperatorEnum
+    {
+        Equal,
+        GreatThan,
+        LessThan
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.Updaters.Likers
+{
+    public interface IEntityLiker
+    {
+        void Like(string identifier, string entityId);
+        void Dislike(string identifier, string entityId);
+    }
+}
