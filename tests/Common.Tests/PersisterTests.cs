@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Datas;
@@ -34,7 +35,8 @@ namespace Common.Tests
             var cinema = new Cinema { Name = "Le Mépris", Link = "http://films/mepris" };
             var person = new Person { FullName = "Brigitte Bardot" };
             var series = new Series { Name = "Maigret" };
-            foreach (var persister in new Persister[] { new CinemaPersister(cinema), new PersonPersister(person), new SeriesPersister(series) })
+            Func<Persister[]> persisters = () => new Persister[] { new CinemaPersister(cinema), new PersonPersister(person), new SeriesPersister(series) };
+            foreach (var persister in persisters())
             {
                 Assert.True(persister.IsReady());
                 persister.Persist();
@@ -43,11 +45,13 @@ namespace Common.Tests
             Assert.Equal("Brigitte Bardot", Stored<Person>("Persons", person.Id).FullName);
 
             cinema.SeanceNumber = 12;
+            person.FullName = "B. Bardot";
             series.Name = "Maigret (1991)";
-            new CinemaPersister(cinema).Persist();
-            new SeriesPersister(series).Persist();
+            persisters().ToList().ForEach(a => a.Persist());
             Assert.Equal(12, new MoviesProvider().GetMovie("http://films/mepris").SeanceNumber);
+            Assert.Equal("B. Bardot", Stored<Person>("Persons", person.Id).FullName);
             Assert.Equal("Maigret (1991)", Stored<Series>("Series", series.Id).Name);
+            Assert.False(new CinemaPersister(null).IsReady());
         }
 
         [Fact]
