@@ -28,9 +28,9 @@ namespace MongoServer
 
         public static void Main(string[] args)
         {
-            var server = new MongoStandIn(args.Length > 0 ? int.Parse(args[0]) : 27017);
-            server.Start();
-            Console.WriteLine("MongoDB stand-in listening on 127.0.0.1:" + (args.Length > 0 ? args[0] : "27017"));
+            var port = args.Length > 0 ? int.Parse(args[0]) : 27017;
+            new MongoStandIn(port).Start();
+            Console.WriteLine("MongoDB stand-in listening on 127.0.0.1:" + port);
             Thread.Sleep(Timeout.Infinite);
         }
 
