@@ -53,8 +53,8 @@ namespace Common.ImageRecorders
 		{
 			// The directory must exist before DownloadFile writes into it.
 			CreateLocalPath();
-			var client = new WebClient();
-			client.DownloadFile(RemoteFile, GetLocalPathFile());
+			using (var client = new WebClient())
+				client.DownloadFile(RemoteFile, GetLocalPathFile());
 		}
 
 		public void SaveFileByFtpFromRemote()

@@ -39,7 +39,7 @@ namespace Common.SharedObject
             if (ReferenceEquals(this, other)) return true;
             // Two categories are equal when their Names match. Description, Date and Link are
             // ignored.
-            return Name.Equals(other.Name);
+            return String.Equals(Name, other.Name);
         }
     }
 }

@@ -20,12 +20,12 @@ namespace Common.SharedObject
 
         /// <summary>
         /// Averages all item notes together, not per element. Example: elements [4, 2] and [3] give
-        /// 9 / 3 = 3. With no elements the result is 0.
+        /// 9 / 3 = 3. With no items the result is 0.
         /// </summary>
         public double GetGlobalNote()
         {
             double note = 0;
-            if (EvaluateElements == null || !EvaluateElements.Any()) return note;
+            if (EvaluateElements == null || !EvaluateElements.Any(a => a.Items.Any())) return note;
 
             EvaluateElements.ForEach(item => item.Items.ForEach(line => { note += line.Note; }));
 
@@ -41,8 +41,8 @@ namespace Common.SharedObject
 
         public bool HasGlobalNote()
         {
-            // True whenever any element exists, whatever its items.
-            return EvaluateElements != null && EvaluateElements.Any();
+            // True when any element holds an item.
+            return EvaluateElements != null && EvaluateElements.Any(a => a.Items.Any());
         }
     }
 }

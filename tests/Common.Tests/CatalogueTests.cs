@@ -99,6 +99,7 @@ namespace Common.Tests
             Assert.Equal("F3F1", names(null, none, none, new List<string> { "jean gabin", "Jacques Prévert" }, null, MoviesSorterType.None, 0, -1));
             Assert.Equal("F2", names(null, none, none, new List<string> { "agnès varda" }, null, MoviesSorterType.None, 0, -1));
             Assert.Equal("F2", names(null, none, none, null, new NoteArgumentEnity { Note = 4, Operator = NoteOperatorEnum.Equal }, MoviesSorterType.None, 0, -1));
+            Assert.Equal("F3", names(null, none, none, null, new NoteArgumentEnity { Note = 2, Operator = NoteOperatorEnum.Equal }, MoviesSorterType.None, 0, -1));
             Assert.Equal("F2F1", names(null, none, none, null, new NoteArgumentEnity { Note = 3, Operator = NoteOperatorEnum.GreatThan }, MoviesSorterType.None, 0, -1));
             Assert.Equal("F3", names(null, none, none, null, new NoteArgumentEnity { Note = 3, Operator = NoteOperatorEnum.LessThan }, MoviesSorterType.None, 0, -1));
             Assert.Equal("F1", names(null, none, none, null, null, MoviesSorterType.OrderBySeanceNumber, 1, 1));

@@ -5,6 +5,7 @@ using Common.Notes;
 using Common.SharedObject;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
+using Common.Updaters.Notes;
 using Xunit;
 
 namespace Common.Tests
@@ -97,6 +98,22 @@ namespace Common.Tests
             Assert.Equal(2, critics.GetNotersCount());
 
             LikeAndComment(new MovieCategoryNoter(user.UserId, film.Link), element.Id, () => StoredMovie(user, film).LocalCritics.Elements.Single());
+        }
+
+        [Fact]
+        public void CategoryNoterNotesTheFirstEntryOfAFilmListedTwice()
+        {
+            var film = Film();
+            var user = UserMoviesTests.StoredUser();
+            foreach (var pattern in new[] { "Excellent", "Bad" })
+                new RepositoryUserMoviesPusher(user, new MovieLiked { Pattern = pattern, Movie = new FilmBase { Link = film.Link }, LocalCritics = null }).Push();
+            Assert.False(new MovieLikedEvaluatorItemRepositoryPusher(user, new MovieItemLiked { Type = EvaluateElementType.Music }, film.Link).AreadyExist());
+
+            new MovieCategoryNoter(user.UserId, film.Link).Note(new MovieItemLiked { Id = Guid.NewGuid(), Type = EvaluateElementType.Music, Degree = 4 });
+
+            var movies = MongoContext.Instance.UserConversationFactory.GetUserByUserId(user.UserId).Movies.Elements;
+            Assert.Equal(4, movies[0].LocalCritics.Elements.Single().Degree);
+            Assert.Null(movies[1].LocalCritics);
         }
 
         [Fact]

@@ -17,8 +17,8 @@ namespace Common.Updaters.Notes
 
         public override bool AreadyExist()
         {
-            // Always false when ElementToAdd is not a MovieItemLiked.
-            return Movie.LocalCritics.Elements.Any(a =>
+            // Always false when ElementToAdd is not a MovieItemLiked or LocalCritics is null.
+            return Movie.LocalCritics != null && Movie.LocalCritics.Elements.Any(a =>
             {
                 var itemLiked = ElementToAdd as MovieItemLiked;
                 return itemLiked != null && a.Type == itemLiked.Type;

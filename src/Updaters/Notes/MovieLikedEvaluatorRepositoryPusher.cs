@@ -23,12 +23,12 @@ namespace Common.Updaters.Notes
         protected MovieLikedEvaluatorRepositoryPusher(UserConversations user, IAddableToUserElements element, string movieUrl) :
             base(user, element)
         {
-            // Fails at construction when the user has no movie list or the URL is not in it.
-            // SingleOrDefault also throws when two entries share the URL.
+            // Fails at construction when the user has no movie list or the URL is not in it. When
+            // two entries share the URL, the first one is edited, as the noters do.
             if (User.Movies == null)
                 throw new Exception("User.Movies is null");
 
-            Movie = User.Movies.Elements.SingleOrDefault(a => a.GetLink() == movieUrl);
+            Movie = User.Movies.Elements.FirstOrDefault(a => a.GetLink() == movieUrl);
             if (Movie == null)
                 throw new Exception(String.Format("{0} is not exist from user's movie list", movieUrl));
 
