@@ -25,7 +25,7 @@ namespace Common.SharedObject
         public double GetGlobalNote()
         {
             double note = 0;
-            if (EvaluateElements == null || !EvaluateElements.Any(a => a.Items.Any())) return note;
+            if (!HasGlobalNote()) return note;
 
             EvaluateElements.ForEach(item => item.Items.ForEach(line => { note += line.Note; }));
 
