@@ -19,11 +19,11 @@ namespace Common.PageParsers
 
         protected abstract void WaitAllThingsLoaded(IWebDriver driver);
 
-        protected virtual void LoadPage(IWebDriver driver, string ulr)
+        protected virtual void LoadPage(IWebDriver driver, string url)
         {
             // Setting Url navigates the browser; the wait must finish before the page source is
             // read or parts may be missing.
-            driver.Url = ulr;
+            driver.Url = url;
 
             WaitAllThingsLoaded(driver);
 
@@ -42,7 +42,6 @@ namespace Common.PageParsers
             // page.
             if (htmlDoc.DocumentNode == null)
                 return;
-            var fd = htmlDoc.DocumentNode.SelectSingleNode("//body");
 
             PageResult = htmlDoc.DocumentNode;
         }
