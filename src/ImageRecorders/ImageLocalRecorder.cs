@@ -63,15 +63,15 @@ namespace Common.ImageRecorders
 			// ftp-password app settings.
 			FtpTools.MakeFtpDir(GetFtpDirectoryPath(), ConfigurationManager.AppSettings["ftp-user"],
 				ConfigurationManager.AppSettings["ftp-password"], null);
-			using (var request = new WebClient
+			using (var client = new WebClient
 			{
 				Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ftp-user"],
 					ConfigurationManager.AppSettings["ftp-password"])
 			})
 			{
 				// The whole file is held in memory between the download and the upload.
-				var fileData = request.DownloadData(RemoteFile);
-				request.UploadData(GetFtpFilePath(), fileData);
+				var fileData = client.DownloadData(RemoteFile);
+				client.UploadData(GetFtpFilePath(), fileData);
 			}
 		}
 
@@ -79,13 +79,13 @@ namespace Common.ImageRecorders
 		{
 			FtpTools.MakeFtpDir(GetFtpDirectoryPath(), ConfigurationManager.AppSettings["ftp-user"],
 				ConfigurationManager.AppSettings["ftp-password"], null);
-			using (var request = new WebClient
+			using (var client = new WebClient
 			{
 				Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ftp-user"],
 					ConfigurationManager.AppSettings["ftp-password"])
 			})
 			{
-				request.UploadData(GetFtpFilePath(), filedata);
+				client.UploadData(GetFtpFilePath(), filedata);
 			}
 		}
 	}

@@ -14,8 +14,8 @@ namespace Common.ImageRecorders
 			MovieId = movieId;
 			// dd_MM_yyyy keeps any culture's date separator out of the path.
 			Date = date.ToString("dd_MM_yyyy");
-			Room = room.Replace(" ", "_").Replace("'", "_"); ;
-			Format = format.Replace(" ", "_"); ;
+			Room = room.Replace(" ", "_").Replace("'", "_");
+			Format = format.Replace(" ", "_");
 			// A time such as "20:30" becomes "20_30", because ':' cannot appear in Windows file
 			// names.
 			Time = time.Replace(" ", "_").Replace(":", "_");
