@@ -61,12 +61,12 @@ namespace Common.Notes
 
 			// The comment is created once. The same instance goes to both sides and is returned to
 			// the caller.
-			var cnt = CommentFactory.CreateComment(commentator, comment);
-			new MovieLikedEvaluatorItemRepositoryPusher(User, element, Movie.GetLink()).AddComment(cnt);
-			new MovieEvaluatorItemRepositoryPusher(User, element, Movie).AddComment(cnt);
+			var localComment = CommentFactory.CreateComment(commentator, comment);
+			new MovieLikedEvaluatorItemRepositoryPusher(User, element, Movie.GetLink()).AddComment(localComment);
+			new MovieEvaluatorItemRepositoryPusher(User, element, Movie).AddComment(localComment);
 			Commit();
 
-			return cnt;
+			return localComment;
 		}
 
 		public override void RemoveCommentFromNote(Guid elementId, Guid commentId)
@@ -112,12 +112,12 @@ namespace Common.Notes
 				throw new ArgumentNullException(string.Format("element with {0} does longer exist.", elementId));
 
 			// One reply instance is shared by both sides and returned, as in AddCommentToNote.
-			var newCom = CommentFactory.CreateComment(commentator, comment);
-			new MovieLikedEvaluatorItemRepositoryPusher(User, element, Movie.GetLink()).AddCommentToComment(commentId, newCom);
-			new MovieEvaluatorItemRepositoryPusher(User, element, Movie).AddCommentToComment(commentId, newCom);
+			var localComment = CommentFactory.CreateComment(commentator, comment);
+			new MovieLikedEvaluatorItemRepositoryPusher(User, element, Movie.GetLink()).AddCommentToComment(commentId, localComment);
+			new MovieEvaluatorItemRepositoryPusher(User, element, Movie).AddCommentToComment(commentId, localComment);
 			Commit();
 
-			return newCom;
+			return localComment;
 		}
 
 		public override void RemoveCommentFromComment(Guid elementId, Guid commentParentId, Guid commentId)

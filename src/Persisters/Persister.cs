@@ -1,7 +1,7 @@
 namespace Common.Persisters
 {
     /// <summary>
-    /// Presiter to mongo
+    /// Persister to mongo
     /// </summary>
     public abstract class Persister
     {

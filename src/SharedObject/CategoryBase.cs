@@ -25,12 +25,12 @@ namespace Common.SharedObject
         public int CompareTo(object obj)
         {
             if (obj == null) return 1;
-            var otherCategoryResum = obj as CategoryBase;
-            if (otherCategoryResum == null)
+            var otherCategory = obj as CategoryBase;
+            if (otherCategory == null)
                 throw new Exception("Exception occur when object try cast to CategoryResum.");
 
             // Ordinal comparison is case-sensitive, so "Z" sorts before "a".
-            return String.Compare(Name, otherCategoryResum.Name, StringComparison.Ordinal);
+            return String.Compare(Name, otherCategory.Name, StringComparison.Ordinal);
         }
 
         public bool Equals(CategoryBase other)

@@ -33,8 +33,8 @@ namespace Common.Updaters.Notes
             // All is true on an empty list, so the first item is simply appended.
             if (Movie.LocalCritics.Elements.All(a =>
             {
-                var m = ElementToAdd as MovieItemLiked;
-                return m != null && a.Type != m.Type;
+                var itemLiked = ElementToAdd as MovieItemLiked;
+                return itemLiked != null && a.Type != itemLiked.Type;
             }))
                 Movie.LocalCritics.Elements.Add(ElementToAdd as MovieItemLiked);
             else
@@ -43,8 +43,8 @@ namespace Common.Updaters.Notes
                 // Types [A, B] pushed with B give [A, new B].
                 Movie.LocalCritics.Elements = Movie.LocalCritics.Elements.Where(a =>
                 {
-                    var m = ElementToAdd as MovieItemLiked;
-                    return m != null && a.Type != m.Type;
+                    var itemLiked = ElementToAdd as MovieItemLiked;
+                    return itemLiked != null && a.Type != itemLiked.Type;
                 }).ToList();
                 Movie.LocalCritics.Elements.Add(ElementToAdd as MovieItemLiked);
             }
@@ -59,8 +59,8 @@ namespace Common.Updaters.Notes
                 return;
             Movie.LocalCritics.Elements = Movie.LocalCritics.Elements.Where(a =>
             {
-                var m = ElementToAdd as MovieItemLiked;
-                return m != null && a.Type != m.Type;
+                var itemLiked = ElementToAdd as MovieItemLiked;
+                return itemLiked != null && a.Type != itemLiked.Type;
             }).ToList();
 
             Movie.LocalCritics.Elements.Add(ElementToAdd as MovieItemLiked);
@@ -75,8 +75,8 @@ namespace Common.Updaters.Notes
                 return;
             Movie.LocalCritics.Elements.RemoveAll(a =>
             {
-                var m = ElementToAdd as MovieItemLiked;
-                return m != null && a.Type == m.Type;
+                var itemLiked = ElementToAdd as MovieItemLiked;
+                return itemLiked != null && a.Type == itemLiked.Type;
             });
             Commit();
         }
