@@ -66,7 +66,7 @@ namespace Common.Providers.Movies
                     cinema.Photo = cinema.Photos[0].Image;
             });
 
-            return sortResult.ToList();
+            return sortResult;
         }
     }
 }

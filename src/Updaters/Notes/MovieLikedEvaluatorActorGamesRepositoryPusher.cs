@@ -42,23 +42,19 @@ namespace Common.Updaters.Notes
             {
                 // With no stored entry, the role is taken from the catalogue movie at the same
                 // link. A missing movie or a missing role there throws.
-                var x = MongoContext.Instance.CinemaFactory.GetCinemaByUrl(Movie.GetLink());
-                if (x == null)
+                var catalogueMovie = MongoContext.Instance.CinemaFactory.GetCinemaByUrl(Movie.GetLink());
+                if (catalogueMovie == null)
                     throw new Exception(String.Format("this movie '{0}' doesn't exist in data base. internal problem", Movie.GetLink()));
-                temporaryRole = x.GetRoles().SingleOrDefault(a => a.Person.GetLink() == _roleLiked.Person.GetLink());
+                temporaryRole = catalogueMovie.GetRoles().SingleOrDefault(a => a.Person.GetLink() == _roleLiked.Person.GetLink());
                 if (temporaryRole == null)
                     throw new Exception(String.Format("this role '{0}' doesn't exist in data base. internal problem", _roleLiked.Person.GetLink()));
             }
 
             // Only Degree, Pattern and Comment come from the incoming element. Other fields keep
             // the stored or catalogue values.
-            var tringVar = ElementToAdd as RoleLiked;
-            if (tringVar != null)
-            {
-                temporaryRole.Degree = tringVar.Degree;
-                temporaryRole.Pattern = tringVar.Pattern;
-                temporaryRole.Comment = tringVar.Comment;
-            }
+            temporaryRole.Degree = _roleLiked.Degree;
+            temporaryRole.Pattern = _roleLiked.Pattern;
+            temporaryRole.Comment = _roleLiked.Comment;
             // A role already in the list was updated in place above, so only a catalogue role gets
             // appended.
             if (Movie.Roles.All(a => a.Actor.GetLink() != _roleLiked.Person.GetLink()))
